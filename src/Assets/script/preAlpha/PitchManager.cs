@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+[Serializable()]
+public class PitchManager : MonoBehaviour {
+	public GameObject twineManager;
+	public StoryCharacter[] scriptCharacters;
+	public string[] twineTitles;
+	public Dictionary<String,TwinePassage> twinePassages;
+	public virtual bool FindTitle(String title) {
+		if (Array.IndexOf(twineTitles, title) == -1) {
+			Debug.Log((string)("broken link: ") + (title));
+			return (false);
+		}
+		return (true);
+	}
+	
+	public virtual StoryCharacter GetCharacter() {
+		var n = scriptCharacters[UnityEngine.Random.Range(0, scriptCharacters.Length)];
+		return n;
+	}
+	
+	public virtual TwinePassage GetVerb(String getType) {
+		TwinePassage currentPassage = twinePassages[getType];
+		var linkResult = currentPassage.GetRandomLink();
+		if (linkResult != null && FindTitle(linkResult)) {
+			TwinePassage next = twinePassages[linkResult];
+			return (next);
+		}
+		else {
+			return (GetVerb(getType));
+		}
+	}
+	
+	public virtual StoryBeat WriteStoryBeat() {
+		String storyBeatText = null;
+		StoryCharacter role1 = GetCharacter();
+		String verbsToPickFrom = role1.GetDomain();
+		TwinePassage passage1 = GetVerb(verbsToPickFrom);
+		String nextLinkedFromFirstVerb = passage1.title;
+		TwinePassage passage2 = GetVerb(nextLinkedFromFirstVerb);
+		Beat beatType = passage2.GetBeat();
+		storyBeatText = (string)(((string)(((string)(((string)(role1._cn) + (" "))) + (passage1.title))) + (" "))) + (passage2.title) + (".");
+		
+		// replace pronouns
+		storyBeatText = storyBeatText.Replace("%PP", role1._pp);
+		storyBeatText = storyBeatText.Replace("%PN", role1._pn);
+		storyBeatText = storyBeatText.Replace("%ON", role1._on);
+		storyBeatText = storyBeatText.Replace("%FF", role1._ff);
+		storyBeatText = storyBeatText.Replace("%NN", role1._nn);
+		return (new StoryBeat(storyBeatText, beatType, role1));
+	}
+	
+	public virtual void Start() {
+		StoryCharacter duke = new StoryCharacter("Duke", "he", "his", "Herzog", "the group", "the undead", new String[] {"generic", "justice", "chaos"}, false);
+		StoryCharacter herzog = new StoryCharacter("Herzog", "he", "his", "Duke", "his congregation", "the undead", new String[] {"generic", "gain", "order"}, false);
+		StoryCharacter maggie = new StoryCharacter("Maggie", "she", "her", "Herzog", "the group", "the militia", new String[] {"generic", "justice", "order"}, false);
+		StoryCharacter jil = new StoryCharacter("Bubonic Jil", "she", "her", "Maggie", "the militia", "the congregation", new String[] {"generic", "gain", "chaos"}, false);
+		scriptCharacters = new StoryCharacter[] {duke,herzog,maggie,jil};
+		twinePassages = ((TwineManager)(twineManager.GetComponent(typeof(TwineManager)))).GetPassages();
+		twineTitles = ((TwineManager)(twineManager.GetComponent(typeof(TwineManager)))).GetTitles();
+		for (int k = 0; k < 10; ++k) {
+			Debug.Log(WriteStoryBeat()._text);
+		}
+	}
+	
+}
