@@ -44,11 +44,13 @@ public class PitchTests {
 		Assert.Equal(Beat.Break, passages["calm"].GetBeat());
 		Assert.Equal(Beat.Drama, passages["tense"].GetBeat());
 		Assert.Equal(Beat.Drama, passages["runs"].GetBeat());
+		BuildScene(":: start [domain]\r\n[[hits %NN]]\r\n\r\n:: hits %NN [verb]\r\n");
+		Assert.Equal(new[] {"hits %NN"}, twine.GetPassages()["start"].links.Where(link => link.Length > 0));
 	}
 	
 	[Fact]
 	public void WriteStoryBeat_FollowsGoodLinksPastBrokenOnes() {
-		BuildScene(":: justice [domain]\n[[lost]]\n[[defends %FF from %NN]]\n:: defends %FF from %NN [verb]\n[[while %PP hides %PN face from %ON]]\n:: while %PP hides %PN face from %ON [break]\n");
+		BuildScene(":: justice [domain]\n[[lost]]\n[[defends %FF from %NN]]\n:: defends %FF from %NN [verb]\n[[while %PP hides %PN face from %ON]]\n:: while %PP hides %PN face from %ON [break]\n:: chaos [domain]\n[[lost]]\n");
 		StoryCharacter maggie = new StoryCharacter("Maggie", "she", "her", "Herzog", "the group", "the militia", new String[] {"justice"}, false);
 		pitch.scriptCharacters = new StoryCharacter[] {maggie};
 		pitch.twinePassages = twine.GetPassages();
@@ -60,6 +62,7 @@ public class PitchTests {
 		Assert.Equal("Maggie defends the group from the militia while she hides her face from Herzog.", beat._text);
 		Assert.Equal(Beat.Break, beat._beat);
 		Assert.Same(maggie, beat._role);
+		Assert.Throws<InvalidOperationException>(() => pitch.GetVerb("chaos"));
 	}
 	
 	[Fact]

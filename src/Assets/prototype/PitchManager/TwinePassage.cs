@@ -25,9 +25,10 @@ public class TwinePassage  {
 			String linkSubstr = null;
 			int linkLength = default(int);
 			for (int i = 0; i < links.Length; ++i) {
+				links[i] = links[i].Trim();
 				linkSubstr = links[i];
 				linkLength = linkSubstr.Length;
-				if (0 < linkLength) {
+				if (3 < linkLength) {
 					linkSubstr = linkSubstr.Substring(2, linkLength-4);
 					links[i] = linkSubstr;
 				}

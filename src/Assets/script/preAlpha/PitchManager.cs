@@ -28,9 +28,10 @@ public class PitchManager : MonoBehaviour {
 			TwinePassage next = twinePassages[linkResult];
 			return (next);
 		}
-		else {
+		else if (Array.Exists(currentPassage.links, (String link) => 0 < link.Length && Array.IndexOf(twineTitles, link) != -1)) {
 			return (GetVerb(getType));
 		}
+		throw new InvalidOperationException((string)("no good link in: ") + (getType));
 	}
 	
 	public virtual StoryBeat WriteStoryBeat() {
