@@ -16,8 +16,8 @@ namespace UnityEngine {
 			return (component);
 		}
 		
-		public MonoBehaviour GetComponent(Type type) {
-			return (components.Find(type.IsInstanceOfType));
+		public T GetComponent<T>() where T : MonoBehaviour {
+			return ((T)components.Find((MonoBehaviour component) => component is T));
 		}
 	}
 	

@@ -10,7 +10,7 @@ public class PitchManager : MonoBehaviour {
 	public Dictionary<String,TwinePassage> twinePassages;
 	public virtual bool FindTitle(String title) {
 		if (Array.IndexOf(twineTitles, title) == -1) {
-			Debug.Log((string)("broken link: ") + (title));
+			Debug.Log("broken link: " + title);
 			return (false);
 		}
 		return (true);
@@ -31,7 +31,7 @@ public class PitchManager : MonoBehaviour {
 		else if (Array.Exists(currentPassage.links, (String link) => 0 < link.Length && Array.IndexOf(twineTitles, link) != -1)) {
 			return (GetVerb(getType));
 		}
-		throw new InvalidOperationException((string)("no good link in: ") + (getType));
+		throw new InvalidOperationException("no good link in: " + getType);
 	}
 	
 	public virtual StoryBeat WriteStoryBeat() {
@@ -42,7 +42,7 @@ public class PitchManager : MonoBehaviour {
 		String nextLinkedFromFirstVerb = passage1.title;
 		TwinePassage passage2 = GetVerb(nextLinkedFromFirstVerb);
 		Beat beatType = passage2.GetBeat();
-		storyBeatText = (string)(((string)(((string)(((string)(role1._cn) + (" "))) + (passage1.title))) + (" "))) + (passage2.title) + (".");
+		storyBeatText = role1._cn + " " + passage1.title + " " + passage2.title + ".";
 		
 		// replace pronouns
 		storyBeatText = storyBeatText.Replace("%PP", role1._pp);
@@ -59,8 +59,8 @@ public class PitchManager : MonoBehaviour {
 		StoryCharacter maggie = new StoryCharacter("Maggie", "she", "her", "Herzog", "the group", "the militia", new String[] {"generic", "justice", "order"}, false);
 		StoryCharacter jil = new StoryCharacter("Bubonic Jil", "she", "her", "Maggie", "the militia", "the congregation", new String[] {"generic", "gain", "chaos"}, false);
 		scriptCharacters = new StoryCharacter[] {duke,herzog,maggie,jil};
-		twinePassages = ((TwineManager)(twineManager.GetComponent(typeof(TwineManager)))).GetPassages();
-		twineTitles = ((TwineManager)(twineManager.GetComponent(typeof(TwineManager)))).GetTitles();
+		twinePassages = twineManager.GetComponent<TwineManager>().GetPassages();
+		twineTitles = twineManager.GetComponent<TwineManager>().GetTitles();
 		for (int k = 0; k < 10; ++k) {
 			Debug.Log(WriteStoryBeat()._text);
 		}
