@@ -11,9 +11,7 @@ public class TwineManager : MonoBehaviour {
 	public virtual void Parse() {
 		TwinePassage twin = null;
 		System.Text.StringBuilder sb = new System.Text.StringBuilder();
-		String[] srcLines = null;
-		String[] title = null;
-		srcLines = twineSource.Split( '\n' );
+		String[] srcLines = twineSource.Split( '\n' );
 		for (int i = 0; i < srcLines.Length; ++i) {
 			if (srcLines[i].StartsWith("::")) {
 				if (twin != null) {
@@ -22,7 +20,7 @@ public class TwineManager : MonoBehaviour {
 					passages.Add(twin.title, twin);
 					sb = new System.Text.StringBuilder();
 				}
-				title = srcLines[i].Substring(2).Replace("]", String.Empty).Split('[');
+				String[] title = srcLines[i].Substring(2).Replace("]", String.Empty).Split('[');
 				twin = new TwinePassage();
 				twin.title = title[0].Trim();
 				if (1 < title.Length) {

@@ -22,15 +22,10 @@ public class TwinePassage  {
 	public virtual void FindLinks() {
 		if (CheckTag("domain") || CheckTag("verb")) {
 			links = body.Split( '\n' );
-			String linkSubstr = null;
-			int linkLength = default(int);
 			for (int i = 0; i < links.Length; ++i) {
 				links[i] = links[i].Trim();
-				linkSubstr = links[i];
-				linkLength = linkSubstr.Length;
-				if (3 < linkLength) {
-					linkSubstr = linkSubstr.Substring(2, linkLength-4);
-					links[i] = linkSubstr;
+				if (3 < links[i].Length) {
+					links[i] = links[i].Substring(2, links[i].Length-4);
 				}
 			}
 		}

@@ -17,8 +17,7 @@ public class PitchManager : MonoBehaviour {
 	}
 	
 	public virtual StoryCharacter GetCharacter() {
-		var n = scriptCharacters[UnityEngine.Random.Range(0, scriptCharacters.Length)];
-		return n;
+		return (scriptCharacters[UnityEngine.Random.Range(0, scriptCharacters.Length)]);
 	}
 	
 	public virtual TwinePassage GetVerb(String getType) {
@@ -35,14 +34,12 @@ public class PitchManager : MonoBehaviour {
 	}
 	
 	public virtual StoryBeat WriteStoryBeat() {
-		String storyBeatText = null;
 		StoryCharacter role1 = GetCharacter();
 		String verbsToPickFrom = role1.GetDomain();
 		TwinePassage passage1 = GetVerb(verbsToPickFrom);
-		String nextLinkedFromFirstVerb = passage1.title;
-		TwinePassage passage2 = GetVerb(nextLinkedFromFirstVerb);
+		TwinePassage passage2 = GetVerb(passage1.title);
 		Beat beatType = passage2.GetBeat();
-		storyBeatText = role1._cn + " " + passage1.title + " " + passage2.title + ".";
+		String storyBeatText = role1._cn + " " + passage1.title + " " + passage2.title + ".";
 		
 		// replace pronouns
 		storyBeatText = storyBeatText.Replace("%PP", role1._pp);
